@@ -1,0 +1,42 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Demo_CSharp
+{
+    public class VisaInstrumentTests : IDisposable
+    {
+        readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        readonly VisaInstrument visa = new VisaInstrument();
+        readonly string address;
+
+        public VisaInstrumentTests()
+        {
+            listener.Start();
+            address = "TCPIP0::127.0.0.1::" + ((IPEndPoint)listener.LocalEndpoint).Port + "::SOCKET";
+            Environment.SetEnvironmentVariable("VISA_RESOURCES", address);
+            Global.DemoByte.session = null;
+            listener.AcceptTcpClientAsync().ContinueWith(t => t.Result.GetStream().CopyTo(t.Result.GetStream()));
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
+        }
+
+        [Fact]
+        public void FindDevicesListsTheConfiguredResources()
+        {
+            Assert.Equal(new[] { address }, visa.FindDevices());
+        }
+
+        [Fact]
+        public void OpenSessionSucceedsOnlyForAReachableInstrument()
+        {
+            Assert.True(visa.OpenSession(address));
+            Assert.False(visa.OpenSession(""));
+        }
+    }
+}
