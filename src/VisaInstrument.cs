@@ -19,6 +19,7 @@ namespace Demo_CSharp
                 {
                     return false;
                 }
+                Global.DemoByte.session.IOSession.Write(DataArray);
                 return true;
             }
             catch (Exception)
@@ -50,7 +51,7 @@ namespace Demo_CSharp
                 {
                     return "";
                 }
-                return "null";
+                return Global.DemoByte.session.IOSession.ReadString();
             }
             catch(Exception)
             {

@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading.Tasks;
 using Xunit;
 
 namespace Demo_CSharp
@@ -37,6 +36,26 @@ namespace Demo_CSharp
         {
             Assert.True(visa.OpenSession(address));
             Assert.False(visa.OpenSession(""));
+            Assert.Equal("Open", visa.GetAttributeType());
+        }
+
+        [Fact]
+        public void WithoutSessionEveryCallFails()
+        {
+            Assert.False(visa.WriteBytes("a"));
+            Assert.Equal("", visa.ReadBytes());
+            Assert.False(visa.SetATTR_TERMCHAR_EN());
+            Assert.Equal("null", visa.GetAttributeType());
+        }
+
+        [Fact]
+        public void ReadStopsAtTheTerminationCharacterUntilItIsToggledOff()
+        {
+            visa.OpenSession(address);
+            Assert.True(visa.WriteBytes("a\nb\n"));
+            Assert.Equal("a\n", visa.ReadBytes());
+            Assert.True(visa.SetATTR_TERMCHAR_EN());
+            Assert.Equal("b\n", visa.ReadBytes());
         }
     }
 }
