@@ -8,7 +8,6 @@ namespace Demo_CSharp
         [STAThread]
         static void Main()
         {
-            Application.EnableVisualStyles();
             Application.Run(new Form1());
         }
     }

@@ -1,8 +1,6 @@
-// Stand-in for the IVI VISA.NET library, which no package registry serves: only the members this
-// project calls, opening raw TCPIP sockets for real. Resources are those named in VISA_RESOURCES.
+// Stand-in for the IVI VISA.NET library, which no registry serves: the members this project calls, on real sockets.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Text;
@@ -30,17 +28,12 @@ namespace Ivi.Visa
         public string[] FindResources(string pattern)
         {
             string regex = "^" + Regex.Escape(pattern).Replace(@"\?", ".").Replace(@"\*", "*") + "$";
-            string names = Environment.GetEnvironmentVariable("VISA_RESOURCES") ?? "";
-            return names.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Where(name => Regex.IsMatch(name, regex)).ToArray();
+            return (Environment.GetEnvironmentVariable("VISA_RESOURCES") ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Where(name => Regex.IsMatch(name, regex)).ToArray();
         }
 
         public IMessageBasedSession Open(string resourceName)
         {
             Match m = Regex.Match(resourceName, @"^TCPIP\d*::(.+)::(\d+)::SOCKET$");
-            if (!m.Success)
-            {
-                throw new ArgumentException("Unsupported resource: " + resourceName);
-            }
             return new TcpipSocketSession(new TcpClient(m.Groups[1].Value, int.Parse(m.Groups[2].Value)));
         }
     }
@@ -48,7 +41,6 @@ namespace Ivi.Visa
     class TcpipSocketSession : IMessageBasedSession
     {
         readonly TcpClient client;
-        readonly List<byte> received = new List<byte>();
 
         public TcpipSocketSession(TcpClient client)
         {
@@ -57,11 +49,7 @@ namespace Ivi.Visa
 
         public bool AttributeTermcharEnabled { get; set; }
 
-        public bool AttributeTerminalCharacterEnabled
-        {
-            get => AttributeTermcharEnabled;
-            set => AttributeTermcharEnabled = value;
-        }
+        public bool AttributeTerminalCharacterEnabled { get => AttributeTermcharEnabled; set => AttributeTermcharEnabled = value; }
 
         public SessionState AttributeState => client.Connected ? SessionState.Open : SessionState.Closed;
 
@@ -74,20 +62,18 @@ namespace Ivi.Visa
         {
             NetworkStream stream = client.GetStream();
             stream.ReadTimeout = 2000;
-            int end;
-            while ((end = AttributeTermcharEnabled ? received.IndexOf((byte)'\n') + 1 : received.Count) == 0 || stream.DataAvailable)
+            List<byte> received = new List<byte>();
+            do
             {
-                byte[] buffer = new byte[4096];
-                int count = stream.Read(buffer, 0, buffer.Length);
-                if (count == 0)
+                int next = stream.ReadByte();
+                if (next < 0)
                 {
-                    throw new IOException("Connection closed");
+                    throw new SocketException();
                 }
-                received.AddRange(buffer.Take(count));
+                received.Add((byte)next);
             }
-            string text = Encoding.Default.GetString(received.ToArray(), 0, end);
-            received.RemoveRange(0, end);
-            return text;
+            while (AttributeTermcharEnabled ? received.Last() != '\n' : stream.DataAvailable);
+            return Encoding.Default.GetString(received.ToArray());
         }
     }
 }

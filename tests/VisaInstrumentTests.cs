@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Demo_CSharp
 {
-    public class VisaInstrumentTests : IDisposable
+    public class VisaInstrumentTests
     {
         readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         readonly VisaInstrument visa = new VisaInstrument();
@@ -20,20 +20,10 @@ namespace Demo_CSharp
             listener.AcceptTcpClientAsync().ContinueWith(t => t.Result.GetStream().CopyTo(t.Result.GetStream()));
         }
 
-        public void Dispose()
-        {
-            listener.Stop();
-        }
-
         [Fact]
-        public void FindDevicesListsTheConfiguredResources()
+        public void FoundInstrumentOpensButAnEmptyAddressDoesNot()
         {
             Assert.Equal(new[] { address }, visa.FindDevices());
-        }
-
-        [Fact]
-        public void OpenSessionSucceedsOnlyForAReachableInstrument()
-        {
             Assert.True(visa.OpenSession(address));
             Assert.False(visa.OpenSession(""));
             Assert.Equal("Open", visa.GetAttributeType());
