@@ -34,8 +34,7 @@ namespace Demo_CSharp
                 // On .NET 5 Encoding.Default is UTF-8, so non-ASCII text becomes multi-byte
                 // sequences.
                 byte[] buf = Encoding.Default.GetBytes(str);
-                bool flag = WriteBytes(buf);
-                return flag;
+                return WriteBytes(buf);
             }
             catch (Exception)
             {
@@ -141,9 +140,7 @@ namespace Demo_CSharp
             {
                 // Any failure, including having no session, yields the literal text "null" rather
                 // than a state name.
-                string str = Global.DemoByte.session.IOSession.AttributeState.ToString();
-
-                return str;
+                return Global.DemoByte.session.IOSession.AttributeState.ToString();
             } 
             catch(Exception ex)
             {
