@@ -67,7 +67,7 @@ namespace Demo_CSharp
             {
                 // The field is assigned only after Open and the wrapper constructor succeed, so on
                 // any exception the previous session stays in place and false is returned.
-                Global.DemoByte.session = new Ivi.Visa.FormattedIO.MessageBasedFormattedIO(Global.DemoByte.resourceManager.Open(deviceAddress) as IMessageBasedSession);
+                Global.DemoByte.session = new MessageBasedFormattedIO(Global.DemoByte.resourceManager.Open(deviceAddress) as IMessageBasedSession);
                
                 // The result is ignored, so OpenSession reports true even if enabling the
                 // termination character failed.
