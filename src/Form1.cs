@@ -45,7 +45,7 @@ namespace Demo_CSharp
 
         private void button6_Click(object sender, EventArgs e)
         {
-            ShowResult(visa.GetAttributeType());
+            ShowResult(visa.GetAttributeState());
         }
     }
 }

@@ -134,7 +134,7 @@ namespace Demo_CSharp
             }
         }
 
-        public string GetAttributeType()
+        public string GetAttributeState()
         {
             try
             {

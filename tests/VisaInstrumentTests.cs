@@ -26,7 +26,7 @@ namespace Demo_CSharp
             Assert.Equal(new[] { address }, visa.FindDevices());
             Assert.True(visa.OpenSession(address));
             Assert.False(visa.OpenSession(""));
-            Assert.Equal("Open", visa.GetAttributeType());
+            Assert.Equal("Open", visa.GetAttributeState());
         }
 
         [Fact]
@@ -35,7 +35,7 @@ namespace Demo_CSharp
             Assert.False(visa.WriteBytes("a"));
             Assert.Equal("", visa.ReadBytes());
             Assert.False(visa.SetATTR_TERMCHAR_EN());
-            Assert.Equal("null", visa.GetAttributeType());
+            Assert.Equal("null", visa.GetAttributeState());
         }
 
         [Fact]
